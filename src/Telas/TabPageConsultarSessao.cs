@@ -1,0 +1,122 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+using ActivationSoftware.Sessao;
+using ActivationSoftware.Utils;
+using ActivationSoftware.Components;
+
+
+namespace ActivationSoftware.Telas
+{
+    public partial class TabPageConsultarSessao : TabPage
+    {
+        List<PelrizoSessionRegister> registers = new List<PelrizoSessionRegister>();
+        private int indexOfSession;
+
+        public TabPageConsultarSessao(IContainer container)
+        {
+            container.Add(this);
+            InitializeComponent();
+        }
+        
+        public TabPageConsultarSessao()
+        {
+            InitializeComponent();
+        }
+        /// <summary>
+        /// Consult is enabled only while the activation code passes its validation.
+        /// </summary>
+        private void vldTextChanged()
+        {
+            btConsultar.Enabled = vldCodAtivacao.IsValid;
+        }
+
+        private void btClear_Click(object sender, EventArgs e)
+        {
+            vldCodAtivacao.clear();
+            cleanCheckedBox();
+        }
+
+        /// <summary>
+        /// Lines are matched by their full display text, so a register differing in session,
+        /// command or date gets a new line. Lines are never removed. indexOfSession is reset to the
+        /// last register each time.
+        /// </summary>
+        private void updateSessions()
+        {
+            registers = NumberSession.Instance().getRegisters();
+            for (int i = 0; i < registers.Count; i++)
+            {
+                string numberSession = registers.ToArray()[i].NumberSession;
+                string commandName = registers.ToArray()[i].CommandName;
+                string date = registers.ToArray()[i].Date;
+                var contains = clbSessions.Items.Contains("Sessão: " + numberSession + " : " + commandName + " : " + date);
+                if (!contains)
+                {
+                    clbSessions.Items.Add("Sessão: " + numberSession + " : " + commandName + " : " + date);
+                }
+            }
+            indexOfSession = registers.Count - 1;
+        }
+
+        /// <summary>
+        /// The screen is disabled first, so every exit path below must re-enable it.
+        /// </summary>
+        void btConsultar_Click(object sender, EventArgs e)
+        {
+            FormPrincipal.enableScreen(false);
+            updateSessions();
+            string codAtivacao = vldCodAtivacao.MaskedTextBox.Text;
+            List<PelrizoPair> resultSat=null;
+            // A typed session number takes precedence over the list selection.
+            if (tbNumberSession.Text != "")
+            {
+                resultSat = SatDriverWrapper.consultarNumeroSessao(codAtivacao, tbNumberSession.Text);
+            }
+            else
+            {
+                var register = registers.ToArray()[indexOfSession];
+                resultSat = SatDriverWrapper.consultarNumeroSessao(codAtivacao, register.NumberSession);
+            }
+
+            if(resultSat == null){
+                FormPrincipal.enableScreen(true);
+                return;
+            }
+            // Five or more pairs are treated as a full response for ReturnScreen. Shorter results
+            // are treated as an error, with the first value as the message.
+            if (resultSat.Count >= 5)
+            {
+                ReturnScreen screen = new ReturnScreen(resultSat);
+                screen.ShowDialog();
+            }
+            else
+            {
+                string errormsg = resultSat.ToArray()[0].Value;
+                errormsg = StringUtils.convertToUtf8(errormsg);
+                MessageBox.Show(errormsg);
+            }
+            FormPrincipal.enableScreen(true);
+        }
+
+        void clbSessions_Click(object sender, EventArgs e)
+        {
+            updateSessions();
+            // All checks are cleared first, so at most the clicked line stays checked.
+            cleanCheckedBox();
+            ((CheckedListBox)sender).CheckOnClick = true;
+            var item = (CheckedListBox)sender;
+            indexOfSession = item.SelectedIndex;
+        }
+
+        private void cleanCheckedBox()
+        {
+            for (int i = 0; i < clbSessions.Items.Count; i++)
+            {
+                clbSessions.SetItemChecked(i, false);
+            }
+        }
+
+    }
+}

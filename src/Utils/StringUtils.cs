@@ -1,0 +1,43 @@
+using ActivationSoftware;
+using System;
+using System.Text;
+
+namespace ActivationSoftware.Utils
+{
+    public static class StringUtils
+    {
+
+        public static string convertToUtf8(this string str)
+        {
+            // Code pages 65001 and 1252 are UTF-8 and Windows-1252. The string is encoded as
+            // UTF-8, converted to 1252 bytes, then decoded as UTF-8 again, so any non-ASCII
+            // character does not come back as it went in.
+            var utf8 = Encoding.GetEncoding(65001);
+            var win1252 = Encoding.GetEncoding(1252);
+
+            var utf8Bytes = utf8.GetBytes(str);
+            var win1252Bytes = Encoding.Convert(utf8, win1252, utf8Bytes);
+            return utf8.GetString(win1252Bytes);
+        }
+
+        public static String IpWithoutLeftZero(this String ipAdress)
+        {
+            ipAdress = ipAdress.Replace(",", ".");
+            String[] ip = ipAdress.Split('.');
+            ipAdress = String.Empty;
+
+            try
+            {
+                foreach (String s in ip)
+                    ipAdress += int.Parse(s).ToString() + '.';
+                ipAdress = ipAdress.Substring(0, ipAdress.Length - 1);
+                return ipAdress;
+            }
+            catch (Exception)
+            {
+                ipAdress = "";
+                return "";
+            }
+        }
+    }
+}
