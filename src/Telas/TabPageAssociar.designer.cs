@@ -211,6 +211,7 @@ namespace ActivationSoftware.Telas
             this.vldCnpjSoftHouse.LabelText = "CNPJ Software House";
             this.vldCnpjSoftHouse.Location = new System.Drawing.Point(280, 65);
             this.vldCnpjSoftHouse.Name = "vldCnpjSoftHouse";
+            this.vldCnpjSoftHouse.addValidation( compareCnpjs );
             this.vldCnpjSoftHouse.addValidation( Validation.validateCnpj );
             this.vldCnpjSoftHouse.TabIndex = 3;
             this.vldCnpjSoftHouse.TextChangedCallback = new ActivationSoftware.Components.ValidatorComponent.OnTextChangedCallback( this.vldTextChanged );
