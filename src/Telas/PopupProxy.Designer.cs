@@ -188,7 +188,6 @@ namespace ActivationSoftware.Telas
 
         private void PopupProxy_Load(object sender, EventArgs e)
         {
-            this.cbTipoProxy.SelectedIndex = 0;
             this.comboChangedCallback();
         }
 
@@ -324,6 +323,7 @@ namespace ActivationSoftware.Telas
             this.cbTipoProxy.Location = new System.Drawing.Point(20, 34);
             this.cbTipoProxy.Name = "cbTipoProxy";
             this.cbTipoProxy.Size = new System.Drawing.Size(197, 21);
+            this.cbTipoProxy.SelectedIndex = 0;
             this.cbTipoProxy.TabIndex = 0;
             this.cbTipoProxy.SelectedIndexChanged += new System.EventHandler(this.cbTipoProxy_SelectedIndexChanged);
             // 
