@@ -338,7 +338,7 @@ namespace ActivationSoftware.Telas
             str += makeTag("proxy", proxyPortNumber);
             if (proxyPortNumber != "0")
             {
-                str += makeTag("proxy_ip", popupProxy.getIP());
+                str += makeTag("proxy_ip", StringUtils.IpWithoutLeftZero(popupProxy.getIP()));
                 str += makeTag("proxy_porta", popupProxy.getPort());
                 str += makeTag("proxy_user", popupProxy.getUser());
                 str += makeTag("proxy_senha", popupProxy.getPasswrd());
