@@ -40,12 +40,14 @@ namespace ActivationSoftware.Telas
 
         /// <summary>
         /// Lines are matched by their full display text, so a register differing in session,
-        /// command or date gets a new line. Lines are never removed. indexOfSession is reset to the
-        /// last register each time.
+        /// command or date gets a new line. Lines are never removed. A new line goes in at its
+        /// register's index, newest first as NumberSession keeps them, so a line's index names its
+        /// register. indexOfSession follows the clicked line, or else is the last register.
         /// </summary>
         private void updateSessions()
         {
             registers = NumberSession.Instance().getRegisters();
+            object clicked = clbSessions.SelectedItem;
             for (int i = 0; i < registers.Count; i++)
             {
                 string numberSession = registers.ToArray()[i].NumberSession;
@@ -54,10 +56,12 @@ namespace ActivationSoftware.Telas
                 var contains = clbSessions.Items.Contains("Sessão: " + numberSession + " : " + commandName + " : " + date);
                 if (!contains)
                 {
-                    clbSessions.Items.Add("Sessão: " + numberSession + " : " + commandName + " : " + date);
+                    clbSessions.Items.Insert(i, "Sessão: " + numberSession + " : " + commandName + " : " + date);
                 }
             }
-            indexOfSession = registers.Count - 1;
+            if (clicked != null)
+                clbSessions.SelectedItem = clicked;
+            indexOfSession = clicked != null ? clbSessions.SelectedIndex : registers.Count - 1;
         }
 
         /// <summary>
