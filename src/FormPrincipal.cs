@@ -126,7 +126,10 @@ namespace  ActivationSoftware{
             else
             {
                 // Clearing only detaches the pages. They stay referenced by the lists and keep
-                // their state when added again.
+                // their state when added again. Mono's TabControl throws while removing a page
+                // that holds the focus, so the TabControl itself takes the focus first.
+                if (tabControl.TabCount > 0)
+                    this.ActiveControl = tabControl;
                 tabControl.Controls.Clear();
 
                 TabPage tabPage;

@@ -41,8 +41,12 @@ namespace ActivationSoftware.Tests
             {
                 form.Show();
                 var menu = Ui.Field<ToolStripMenuItem>(form, "mstcContextos");
+                var tabControl = Ui.Field<TabControl>(form, "tabControl");
                 foreach (var (context, tabs) in contexts)
                 {
+                    // The user is on the context's last tab, in one of its fields.
+                    tabControl.SelectedIndex = tabControl.TabCount - 1;
+                    form.ActiveControl = tabControl.SelectedTab.Controls[0];
                     var item = (ToolStripMenuItem)menu.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == context);
                     item.PerformClick();
                     Assert.Equal(tabs, Tabs(form));
