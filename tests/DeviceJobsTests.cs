@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
@@ -62,15 +63,31 @@ namespace ActivationSoftware.Tests
         }
 
         [Fact]
-        public void IcpBrasilGetsACsrForTheCnpjAndSendsTheCertificate()
+        public void IcpBrasilSavesTheCsrForTheCnpjAndSendsTheCertificateLoaded()
         {
             var reply = SatDriverWrapper.ativarSat(2, Code, "11222333000181", 35);
             Assert.Equal(6, reply.Count);
             Assert.Equal(LoggedSession(), reply[0].Value);
-            var body = reply[5].Value.Split('\n')[1];
-            Assert.Contains("CNPJ:11222333000181", Encoding.UTF8.GetString(Convert.FromBase64String(body)));
+            var csrFile = Path.GetTempFileName();
+            var crtFile = Path.GetTempFileName();
+            File.WriteAllText(crtFile, "-----BEGIN CERTIFICATE-----abc");
 
-            AssertAnswered(SatDriverWrapper.comunicarCertificadoICPBrasil(Code, "-----BEGIN CERTIFICATE-----abc"));
+            using (var form = new FormPrincipal())
+            {
+                var popup = new PopupIcpBrasil(Code, reply[5].Value, true);
+                var sfdCsr = Ui.Field<SaveFileDialog>(popup, "sfdCsr");
+                sfdCsr.FileName = csrFile;
+                Ui.CloseDialog<Form>(() => Ui.Call(popup, "sfdCsr_FileOk", sfdCsr, null));
+                var ofdCrt = Ui.Field<OpenFileDialog>(popup, "ofdCrt");
+                ofdCrt.FileName = crtFile;
+                Ui.Call(popup, "ofdCrt_FileOk", ofdCrt, null);
+                Assert.True(Ui.Field<Button>(popup, "btConcluir").Enabled);
+                var screen = Ui.CloseDialog<ReturnScreen>(() => Ui.Call(popup, "btConcluir_Click", null, null));
+
+                AssertAnswered(Ui.Field<List<PelrizoPair>>(screen, "pares"));
+            }
+            var body = File.ReadAllText(csrFile).Split('\n')[1];
+            Assert.Contains("CNPJ:11222333000181", Encoding.UTF8.GetString(Convert.FromBase64String(body)));
             Assert.Contains("certificado=-----BEGIN CERTIFICATE-----abc", DeviceLog());
         }
 
