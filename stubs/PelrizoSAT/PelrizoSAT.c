@@ -25,15 +25,22 @@ static char lan[6][64] = { "DHCP", "000.000.000.000", "000.000.000.000", "000.00
 static const char *lan_tags[6] = { "tipoLan", "lanIP", "lanMask", "lanGW", "lanDNS1", "lanDNS2" };
 static int state_code;
 
-static char *format(const char *fmt, ...)
+static char *vformat(const char *fmt, va_list ap)
 {
-    va_list ap, copy;
-    va_start(ap, fmt);
+    va_list copy;
     va_copy(copy, ap);
     int n = vsnprintf(NULL, 0, fmt, copy);
     va_end(copy);
     char *s = malloc(n + 1);
     vsnprintf(s, n + 1, fmt, ap);
+    return s;
+}
+
+static char *format(const char *fmt, ...)
+{
+    va_list ap;
+    va_start(ap, fmt);
+    char *s = vformat(fmt, ap);
     va_end(ap);
     return s;
 }
@@ -71,15 +78,12 @@ static void log_call(const char *fmt, ...)
 {
     va_list ap;
     va_start(ap, fmt);
-    int n = vsnprintf(NULL, 0, fmt, ap);
+    char *call = vformat(fmt, ap);
     va_end(ap);
-    size_t old = log_text ? strlen(log_text) : 0;
-    log_text = realloc(log_text, old + 16 + n + 2);
-    sprintf(log_text + old, "%s ", now());
-    va_start(ap, fmt);
-    vsprintf(log_text + old + 15, fmt, ap);
-    va_end(ap);
-    strcat(log_text, "\n");
+    char *grown = format("%s%s %s\n", text(log_text), now(), call);
+    free(call);
+    free(log_text);
+    log_text = grown;
 }
 
 /* Keeps the reply under its session number and hands it back to the caller. */
