@@ -64,9 +64,9 @@ namespace ActivationSoftware.Tests
             var saved = new TabPageConfigurarRede();
             Text(saved, "vldCodigoAtivacao", "12345678");
             Ui.Field<ComboBox>(saved, "cbTipoRede").SelectedItem = "WIFI";
-            Ui.Field<TextBox>(saved, "tbNomeRede").Text = "rede";
+            Ui.Field<TextBox>(saved, "tbNomeRede").Text = "minha rede";
             Ui.Field<ComboBox>(saved, "cbSeguranca").SelectedItem = "WPA2";
-            Ui.Field<TextBox>(saved, "tbSenha").Text = "segredo";
+            Ui.Field<TextBox>(saved, "tbSenha").Text = "a.b";
             Ui.Field<ComboBox>(saved, "cbTipoLan").SelectedItem = "IPFIX";
             Text(saved, "validIP", "010001002003");
             Text(saved, "validMask", "255255255000");
@@ -82,8 +82,24 @@ namespace ActivationSoftware.Tests
 
             Assert.Equal("12345678", Ui.Field<ValidatorComponent>(loaded, "vldCodigoAtivacao").MaskedTextBox.Text);
             Assert.Equal(ConfigXml(saved), ConfigXml(loaded));
-            Assert.Contains("<senha>segredo</senha>", ConfigXml(loaded));
+            Assert.Contains("<SSID>minha rede</SSID><seg>WPA2</seg><senha>a.b</senha>", ConfigXml(loaded));
             Assert.Contains("<proxy_user>usuario</proxy_user>", ConfigXml(loaded));
+        }
+
+        [Fact]
+        public void OnWifiWithSecurityConfigurarWaitsForThePassword()
+        {
+            var page = new TabPageConfigurarRede();
+            var configurar = Ui.Field<Button>(page, "btConfigurar");
+            Text(page, "vldCodigoAtivacao", "12345678");
+            Ui.Field<ComboBox>(page, "cbTipoRede").SelectedItem = "WIFI";
+            Ui.Field<TextBox>(page, "tbNomeRede").Text = "minha rede";
+            Assert.True(configurar.Enabled);
+
+            Ui.Field<ComboBox>(page, "cbSeguranca").SelectedItem = "WPA";
+            Assert.False(configurar.Enabled);
+            Ui.Field<TextBox>(page, "tbSenha").Text = "segredo";
+            Assert.True(configurar.Enabled);
         }
     }
 }

@@ -341,7 +341,7 @@ namespace ActivationSoftware.Telas
             this.nudPorta.AutoSize = true;
             this.nudPorta.Location = new System.Drawing.Point(219, 79);
             this.nudPorta.Maximum = new decimal(new int[] {
-            65536,
+            65535,
             0,
             0,
             0});

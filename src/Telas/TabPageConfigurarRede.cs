@@ -93,7 +93,7 @@ namespace ActivationSoftware.Telas
             try
             {
                 // The file gets the cleaned values from createBeanFromScreen, not the raw control
-                // text, so a saved file holds no spaces.
+                // text, so a saved file holds no spaces outside the network name and password.
                 ConfigurarRedeBean configBean = createBeanFromScreen();
                 XmlSerializer serializer = new XmlSerializer(typeof(ConfigurarRedeBean));
                 TextWriter writer = new StreamWriter(sfd.FileName);
@@ -121,16 +121,17 @@ namespace ActivationSoftware.Telas
             try
             {
                 ConfigurarRedeBean configBean;
-                StreamReader txtReader = System.IO.File.OpenText(ofd.FileName);
-                XmlSerializer deserializer = new XmlSerializer(typeof(ConfigurarRedeBean));
-                XmlReaderSettings settings = new XmlReaderSettings();
-                // DTDs are refused and no resolver is set, so a loaded file cannot pull in
-                // external entities or other files while it is parsed.
-                settings.DtdProcessing = DtdProcessing.Prohibit;
-                settings.XmlResolver = null;
-                XmlReader xmlReader = XmlReader.Create(txtReader, settings);
-                configBean = (ConfigurarRedeBean)deserializer.Deserialize(xmlReader);
-                txtReader.Close();
+                using (StreamReader txtReader = System.IO.File.OpenText(ofd.FileName))
+                {
+                    XmlSerializer deserializer = new XmlSerializer(typeof(ConfigurarRedeBean));
+                    XmlReaderSettings settings = new XmlReaderSettings();
+                    // DTDs are refused and no resolver is set, so a loaded file cannot pull in
+                    // external entities or other files while it is parsed.
+                    settings.DtdProcessing = DtdProcessing.Prohibit;
+                    settings.XmlResolver = null;
+                    XmlReader xmlReader = XmlReader.Create(txtReader, settings);
+                    configBean = (ConfigurarRedeBean)deserializer.Deserialize(xmlReader);
+                }
                 // The page is filled only after the whole file has parsed, so a file that fails to
                 // parse leaves the form unchanged and only shows the error message.
                 writeScreenFromBean(configBean);
@@ -181,12 +182,11 @@ namespace ActivationSoftware.Telas
             configBean.VldDns1Text = vldDns1.MaskedTextBox.Text;
             configBean.VldDns2Text = vldDns2.MaskedTextBox.Text;
 
-            // Every field except the security option is cleaned before it is stored.
+            // Every field except the security option, the network name and the password is
+            // cleaned before it is stored; those two are kept as typed.
             configBean.VldCodigoAtivacaoText = cleanField(configBean.VldCodigoAtivacaoText);
             configBean.ValidMaskText = cleanField(configBean.ValidMaskText);
             configBean.CbTipoRedeText = cleanField(configBean.CbTipoRedeText);
-            configBean.TbNomeRedeText = cleanField(configBean.TbNomeRedeText);
-            configBean.TbSenhaText = cleanField(configBean.TbSenhaText);
             configBean.CbTipoLanText = cleanField(configBean.CbTipoLanText);
             configBean.VldGatewayText = cleanField(configBean.VldGatewayText);
             configBean.VldDns1Text = cleanField(configBean.VldDns1Text);
@@ -421,10 +421,6 @@ namespace ActivationSoftware.Telas
             onTextChanged();
         }
 
-        /// <summary>
-        /// This handler does not call onTextChanged. The Configurar button is recomputed on the
-        /// next text change or the next network type change.
-        /// </summary>
         private void cbSeguranca_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (cbSeguranca.SelectedIndex == 0)
@@ -437,6 +433,7 @@ namespace ActivationSoftware.Telas
                 lblSenha.Enabled = true;
                 tbSenha.Enabled = true;
             }
+            onTextChanged();
         }
 
         private string removeWhiteSpaces(string str)
@@ -683,6 +680,7 @@ namespace ActivationSoftware.Telas
             this.tbSenha.TabIndex = 4;
             this.tbSenha.TextAlign = HorizontalAlignment.Center;
             this.tbSenha.Enabled = false;
+            this.tbSenha.TextChanged += new System.EventHandler(this.tbNomeRede_TextChanged);
             //
             // lblTipoLan
             //
