@@ -143,12 +143,12 @@ namespace ActivationSoftware
 
         internal static bool validatePort(string port)
         {
-            short porta;
-            if(short.TryParse(port, out porta))
+            ushort porta;
+            if(ushort.TryParse(port, out porta))
             {
-                // Accepts 1024..32767 and also 0 or negatives, and rejects 1..1023; values above
-                // 32767 fail short.TryParse and are rejected.
-                if(porta<=0 || porta >1023)
+                // Accepts 1024..65535 and rejects 0..1023; negatives and values above 65535 fail
+                // ushort.TryParse and are rejected.
+                if(porta >1023)
                     return true;
                 return false;
             }

@@ -29,7 +29,7 @@ namespace ActivationSoftware.Tests
             Assert.Equal(("Erro", "porta fechada"), (two.Single().Key, two.Single().Value));
 
             var four = CommandsUtils.montarRetorno(10, new[] { "a", "1", "b", "2" });
-            Assert.Equal(("a", "1"), (four.Single().Key, four.Single().Value));
+            Assert.Equal(new[] { ("a", "1"), ("b", "2") }, four.Select(p => (p.Key, p.Value)));
         }
 
         [Fact]
@@ -45,11 +45,12 @@ namespace ActivationSoftware.Tests
         }
 
         [Fact]
-        public void TwelveFieldSaleRepliesLabelTheReceipt()
+        public void TwelveFieldSaleAndCancelRepliesLabelTheReceipt()
         {
             var sale = CommandsUtils.montarRetorno(2, Enumerable.Range(0, 12).Select(i => "v" + i).ToArray());
             Assert.Equal(12, sale.Count);
             Assert.Equal(("Chave de Consulta: ", "v8"), (sale[8].Key, sale[8].Value));
+            Assert.Equal(Keys(sale), Keys(CommandsUtils.montarRetorno(3, Enumerable.Range(0, 12).Select(i => "v" + i).ToArray())));
             Assert.Empty(CommandsUtils.montarRetorno(2, Enumerable.Range(0, 9).Select(i => "v" + i).ToArray()));
         }
 

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using ActivationSoftware.Components;
 using ActivationSoftware.Telas;
@@ -81,6 +82,13 @@ namespace ActivationSoftware.Tests
             // Changing the contribuinte's CNPJ rechecks the software house's.
             Type(page, "vldCnpj", "11444777000161");
             Assert.False(associar.Enabled);
+        }
+
+        [Fact]
+        public void AProxyPortLiesAbove1023AndUpTo65535()
+        {
+            Assert.Equal(new[] { false, false, false, true, true, false },
+                new[] { "-1", "0", "1023", "1024", "65535", "65536" }.Select(Validation.validatePort));
         }
     }
 }

@@ -104,6 +104,7 @@ namespace ActivationSoftware.Utils
 
             if (vector.Count() == 6)
             {
+                result.Clear();
                 result.Add(new PelrizoPair("Número de Sessão: ", vector[0]));
                 result.Add(new PelrizoPair("Código de Retorno: ", vector[1]));
                 result.Add(new PelrizoPair("Código de Erro: ", vector[2]));
@@ -113,6 +114,7 @@ namespace ActivationSoftware.Utils
             }
             if (vector.Count() == 12)
             {
+                result.Clear();
                 result.Add(new PelrizoPair("Número de Sessão: ", vector[0]));
                 result.Add(new PelrizoPair("Código de Retorno: ", vector[1]));
                 result.Add(new PelrizoPair("Código de Erro: ", vector[2]));
@@ -332,7 +334,7 @@ namespace ActivationSoftware.Utils
             {
                 int counter = 0;
 
-                while (counter + 2 < vector.Count())
+                while (counter + 1 < vector.Count())
                 {
                     result.Add(new PelrizoPair(vector.ElementAt(counter++),
                                             vector.ElementAt(counter++)));
