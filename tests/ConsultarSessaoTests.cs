@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using ActivationSoftware.Components;
+using ActivationSoftware.Sessao;
 using ActivationSoftware.Telas;
 using ActivationSoftware.Utils;
 using Xunit;
@@ -31,6 +34,21 @@ namespace ActivationSoftware.Tests
                 var reply = Ui.Field<List<PelrizoPair>>(screen, "pares");
                 Assert.Equal(clicked, reply[0].Value);
                 Assert.Equal("16000", reply[1].Value);
+            }
+        }
+
+        [Fact]
+        public void ConsultarWithNoSessionLoggedNorTypedAsksForOne()
+        {
+            File.Delete("list.nsf");
+            typeof(NumberSession).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            using (var form = new FormPrincipal())
+            {
+                var page = Ui.Field<TabPageConsultarSessao>(form, "tabPageConsultarSessao");
+                Ui.Field<ValidatorComponent>(page, "vldCodAtivacao").MaskedTextBox.Text = "12345678";
+
+                Assert.NotNull(Ui.CloseDialog<Form>(() => Ui.Call(page, "btConsultar_Click", null, EventArgs.Empty)));
+                Assert.True(Ui.Field<TabControl>(form, "tabControl").Enabled);
             }
         }
     }

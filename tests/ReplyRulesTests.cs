@@ -100,6 +100,10 @@ namespace ActivationSoftware.Tests
             Ui.Call(screen, "sfdReturn_FileOk", null, null);
 
             Assert.Equal(new[] { "Número de Sessão: 123456", "Gateway: 10.1.2.1" }, File.ReadAllLines(file));
+
+            // A file that can't be written is reported, not passed over.
+            Ui.Field<SaveFileDialog>(screen, "sfdReturn").FileName = Path.Combine(file, "retorno.txt");
+            Assert.NotNull(Ui.CloseDialog<Form>(() => Ui.Call(screen, "sfdReturn_FileOk", null, null)));
         }
     }
 }

@@ -124,9 +124,9 @@ namespace ActivationSoftware.Telas
                 }
                 File.WriteAllText(this.sfdReturn.FileName, resultado);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // nada a fazer
+                MessageBox.Show(ex.Message);
             }
         }
         #endregion

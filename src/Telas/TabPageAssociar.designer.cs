@@ -95,6 +95,7 @@ namespace ActivationSoftware.Telas
             {
                 ReturnScreen retorno = new ReturnScreen( returnSat );
                 retorno.ShowDialog();
+                retorno.Dispose();
             }
             else
             {
@@ -138,8 +139,9 @@ namespace ActivationSoftware.Telas
             {
                 txAssinatura.Text = System.IO.File.ReadAllText( path.FileName );
             }
-            catch ( Exception )
+            catch ( Exception ex )
             {
+                MessageBox.Show( ex.Message );
             }
 
             this.verifyBtAssociationEnabled();

@@ -146,6 +146,7 @@ namespace ActivationSoftware.Telas
         {
             this.vldCnpj.clear();
             this.vldCodAtiv.clear();
+            this.vldCodAtivConf.clear();
             this.vldTextChanged();
         }
 

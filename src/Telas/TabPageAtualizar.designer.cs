@@ -54,6 +54,7 @@ namespace ActivationSoftware.Telas
             {
                 ReturnScreen retorno = new ReturnScreen( returnSat );
                 retorno.ShowDialog();
+                retorno.Dispose();
             }
             else
             {

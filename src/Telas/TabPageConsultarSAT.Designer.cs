@@ -77,6 +77,7 @@ namespace ActivationSoftware.Telas
             {
                 ReturnScreen screen = new ReturnScreen(lstRetorno);
                 screen.ShowDialog();
+                screen.Dispose();
             }
             else
             {

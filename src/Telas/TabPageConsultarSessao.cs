@@ -78,6 +78,13 @@ namespace ActivationSoftware.Telas
             {
                 resultSat = SatDriverWrapper.consultarNumeroSessao(codAtivacao, tbNumberSession.Text);
             }
+            else if (indexOfSession < 0)
+            {
+                // No register to fall back on: nothing is logged yet and no number was typed.
+                MessageBox.Show("Informe o número da sessão.");
+                FormPrincipal.enableScreen(true);
+                return;
+            }
             else
             {
                 var register = registers.ToArray()[indexOfSession];

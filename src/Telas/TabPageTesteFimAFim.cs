@@ -18,8 +18,8 @@ namespace ActivationSoftware.Telas
     {
         private String dadosVenda;
         /// <summary>
-        /// Set once a sales file has been chosen. Together with the activation code's validity, it
-        /// decides whether Enviar is enabled.
+        /// Set once a sales file has been chosen and read, cleared by Limpar. Together with the
+        /// activation code's validity, it decides whether Enviar is enabled.
         /// </summary>
         private bool isValid = false;
 
@@ -51,6 +51,7 @@ namespace ActivationSoftware.Telas
 
         private void btLimpar_Click(object sender, EventArgs e)
         {
+            this.isValid = false;
             this.vldCodAtivacao.clear();
             this.tbDadosVenda.Text = "";
         }
@@ -64,6 +65,7 @@ namespace ActivationSoftware.Telas
             // previous selection and the Enviar state unchanged.
             ofd.FileOk += new System.ComponentModel.CancelEventHandler(ofd_FileOk);
             ofd.ShowDialog();
+            ofd.Dispose();
 
         }
 
@@ -74,11 +76,13 @@ namespace ActivationSoftware.Telas
             try
             {
                 dadosVenda = System.IO.File.ReadAllText(dlg.FileName);
+                this.isValid = true;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                this.isValid = false;
+                MessageBox.Show(ex.Message);
             }
-            this.isValid = true;
             // Choosing a file fires no validator callback, so the Enviar rule is applied again
             // here.
             btEnviar.Enabled = vldCodAtivacao.IsValid && isValid;
