@@ -18,7 +18,7 @@ namespace  ActivationSoftware{
     public class FormPrincipal : Form
     {
         private static FormPrincipal instance = null;
-        private PictureBox picBoxSplah;
+        private PictureBox picBoxSplash;
         private List<List<TabPage>> contextos;
         private List<TabPage> ativacao;
         private List<TabPage> atualizacao;
@@ -224,9 +224,9 @@ namespace  ActivationSoftware{
         private System.Windows.Forms.ToolStripMenuItem mstcContextos;
         private System.Windows.Forms.ToolStripMenuItem ativaçãoToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem atualizaçãoToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem bloqueaçãoToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem consultaçãoToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem trocarCodigoToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem bloqueioDesbloqueioToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem consultasToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem configuraçãoToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem ajudaToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem sobreToolStripMenuItem1;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
@@ -252,16 +252,16 @@ namespace  ActivationSoftware{
             this.mstcContextos = new System.Windows.Forms.ToolStripMenuItem();
             this.ativaçãoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.atualizaçãoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.bloqueaçãoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.consultaçãoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.trocarCodigoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.bloqueioDesbloqueioToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.consultasToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.configuraçãoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.sairToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ajudaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.sobreToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.tabControl = new System.Windows.Forms.TabControl();
             this.tabPageAtivar = new ActivationSoftware.Telas.TabPageAtivar(this.components);
-            this.picBoxSplah = new System.Windows.Forms.PictureBox();
+            this.picBoxSplash = new System.Windows.Forms.PictureBox();
             this.tabPageTrocar = new ActivationSoftware.Telas.TabPageTrocarCodigoAtivacao(this.components);
             this.tabPageTesteFimAFim = new ActivationSoftware.Telas.TabPageTesteFimAFim(this.components);
             this.tabPageAtualizar = new ActivationSoftware.Telas.TabPageAtualizar(this.components);
@@ -274,7 +274,7 @@ namespace  ActivationSoftware{
             this.tabPageConsultarSAT = new ActivationSoftware.Telas.TabPageConsultarSAT(this.components);
             this.tabPageConsultarSessao = new ActivationSoftware.Telas.TabPageConsultarSessao(this.components);
             this.menuStrip.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.picBoxSplah)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picBoxSplash)).BeginInit();
             this.SuspendLayout();
             // 
             // menuStrip
@@ -294,9 +294,9 @@ namespace  ActivationSoftware{
             this.mstcContextos.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.ativaçãoToolStripMenuItem,
             this.atualizaçãoToolStripMenuItem,
-            this.bloqueaçãoToolStripMenuItem,
-            this.consultaçãoToolStripMenuItem,
-            this.trocarCodigoToolStripMenuItem,
+            this.bloqueioDesbloqueioToolStripMenuItem,
+            this.consultasToolStripMenuItem,
+            this.configuraçãoToolStripMenuItem,
             this.toolStripSeparator1,
             this.sairToolStripMenuItem});
             this.mstcContextos.Name = "mstcContextos";
@@ -320,26 +320,26 @@ namespace  ActivationSoftware{
             this.atualizaçãoToolStripMenuItem.Size = new System.Drawing.Size(192, 22);
             this.atualizaçãoToolStripMenuItem.Text = "Atualização";
             // 
-            // bloqueaçãoToolStripMenuItem
+            // bloqueioDesbloqueioToolStripMenuItem
             // 
-            this.bloqueaçãoToolStripMenuItem.CheckOnClick = true;
-            this.bloqueaçãoToolStripMenuItem.Name = "bloqueaçãoToolStripMenuItem";
-            this.bloqueaçãoToolStripMenuItem.Size = new System.Drawing.Size(192, 22);
-            this.bloqueaçãoToolStripMenuItem.Text = "Bloqueio/Desbloqueio";
+            this.bloqueioDesbloqueioToolStripMenuItem.CheckOnClick = true;
+            this.bloqueioDesbloqueioToolStripMenuItem.Name = "bloqueioDesbloqueioToolStripMenuItem";
+            this.bloqueioDesbloqueioToolStripMenuItem.Size = new System.Drawing.Size(192, 22);
+            this.bloqueioDesbloqueioToolStripMenuItem.Text = "Bloqueio/Desbloqueio";
             // 
-            // consultaçãoToolStripMenuItem
+            // consultasToolStripMenuItem
             // 
-            this.consultaçãoToolStripMenuItem.CheckOnClick = true;
-            this.consultaçãoToolStripMenuItem.Name = "consultaçãoToolStripMenuItem";
-            this.consultaçãoToolStripMenuItem.Size = new System.Drawing.Size(192, 22);
-            this.consultaçãoToolStripMenuItem.Text = "Consultas";
+            this.consultasToolStripMenuItem.CheckOnClick = true;
+            this.consultasToolStripMenuItem.Name = "consultasToolStripMenuItem";
+            this.consultasToolStripMenuItem.Size = new System.Drawing.Size(192, 22);
+            this.consultasToolStripMenuItem.Text = "Consultas";
             // 
-            // trocarCodigoToolStripMenuItem
+            // configuraçãoToolStripMenuItem
             // 
-            this.trocarCodigoToolStripMenuItem.CheckOnClick = true;
-            this.trocarCodigoToolStripMenuItem.Name = "trocarCodigoToolStripMenuItem";
-            this.trocarCodigoToolStripMenuItem.Size = new System.Drawing.Size(192, 22);
-            this.trocarCodigoToolStripMenuItem.Text = "Configuração";
+            this.configuraçãoToolStripMenuItem.CheckOnClick = true;
+            this.configuraçãoToolStripMenuItem.Name = "configuraçãoToolStripMenuItem";
+            this.configuraçãoToolStripMenuItem.Size = new System.Drawing.Size(192, 22);
+            this.configuraçãoToolStripMenuItem.Text = "Configuração";
             // 
             // toolStripSeparator1
             // 
@@ -376,14 +376,14 @@ namespace  ActivationSoftware{
             this.tabControl.Size = new System.Drawing.Size(682, 277);
             this.tabControl.TabIndex = 1;
             // 
-            // picBoxSplah
+            // picBoxSplash
             // 
-            this.picBoxSplah.Image = global::ActivationSoftware.Properties.Resources.image;
-            this.picBoxSplah.Location = new System.Drawing.Point(33, 13);
-            this.picBoxSplah.Name = "picBoxSplah";
-            this.picBoxSplah.Size = new System.Drawing.Size(674, 104);
-            this.picBoxSplah.TabIndex = 2;
-            this.picBoxSplah.TabStop = false;
+            this.picBoxSplash.Image = global::ActivationSoftware.Properties.Resources.image;
+            this.picBoxSplash.Location = new System.Drawing.Point(33, 13);
+            this.picBoxSplash.Name = "picBoxSplash";
+            this.picBoxSplash.Size = new System.Drawing.Size(674, 104);
+            this.picBoxSplash.TabIndex = 2;
+            this.picBoxSplash.TabStop = false;
             // 
             // tabPageAtivar
             // 
@@ -516,7 +516,7 @@ namespace  ActivationSoftware{
             this.ClientSize = new System.Drawing.Size(745, 425);
             this.Controls.Add(this.tabControl);
             this.Controls.Add(this.menuStrip);
-            this.Controls.Add(this.picBoxSplah);
+            this.Controls.Add(this.picBoxSplash);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MainMenuStrip = this.menuStrip;
@@ -527,7 +527,7 @@ namespace  ActivationSoftware{
             this.Text = "SAT - Software de Ativação v01.00.02";
             this.menuStrip.ResumeLayout(false);
             this.menuStrip.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.picBoxSplah)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picBoxSplash)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
 

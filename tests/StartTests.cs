@@ -21,7 +21,7 @@ namespace ActivationSoftware.Tests
             {
                 form.Show();
                 Assert.Equal(new[] { "Ativar SAT", "Associar Assinatura" }, Tabs(form));
-                Assert.NotNull(Ui.Field<PictureBox>(form, "picBoxSplah").Image);
+                Assert.NotNull(Ui.Field<PictureBox>(form, "picBoxSplash").Image);
                 Assert.NotNull(form.Icon);
             }
         }
