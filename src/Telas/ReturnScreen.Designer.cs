@@ -149,8 +149,8 @@ namespace ActivationSoftware.Telas
         private System.Windows.Forms.Button btSave;
         private System.Windows.Forms.SaveFileDialog sfdReturn;
         private TableLayoutPanel tablePanel;
-        private Label label1;
-        private Label label2;
+        private Label lblCampo;
+        private Label lblValor;
         #endregion
 
         #region Windows Form Designer generated code
@@ -166,8 +166,8 @@ namespace ActivationSoftware.Telas
             this.btSave = new System.Windows.Forms.Button();
             this.sfdReturn = new System.Windows.Forms.SaveFileDialog();
             this.tablePanel = new System.Windows.Forms.TableLayoutPanel();
-            this.label1 = new System.Windows.Forms.Label();
-            this.label2 = new System.Windows.Forms.Label();
+            this.lblCampo = new System.Windows.Forms.Label();
+            this.lblValor = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
             // btOk
@@ -212,35 +212,35 @@ namespace ActivationSoftware.Telas
             this.tablePanel.Size = new System.Drawing.Size(460, 240);
             this.tablePanel.TabIndex = 3;
             // 
-            // label1
+            // lblCampo
             // 
-            this.label1.AutoSize = true;
-            this.label1.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.label1.Location = new System.Drawing.Point(173, 9);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(57, 17);
-            this.label1.TabIndex = 4;
-            this.label1.Text = "Campo";
-            this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.lblCampo.AutoSize = true;
+            this.lblCampo.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblCampo.Location = new System.Drawing.Point(173, 9);
+            this.lblCampo.Name = "lblCampo";
+            this.lblCampo.Size = new System.Drawing.Size(57, 17);
+            this.lblCampo.TabIndex = 4;
+            this.lblCampo.Text = "Campo";
+            this.lblCampo.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
-            // label2
+            // lblValor
             // 
-            this.label2.AutoSize = true;
-            this.label2.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.label2.Location = new System.Drawing.Point(255, 9);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(46, 17);
-            this.label2.TabIndex = 5;
-            this.label2.Text = "Valor";
-            this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.lblValor.AutoSize = true;
+            this.lblValor.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblValor.Location = new System.Drawing.Point(255, 9);
+            this.lblValor.Name = "lblValor";
+            this.lblValor.Size = new System.Drawing.Size(46, 17);
+            this.lblValor.TabIndex = 5;
+            this.lblValor.Text = "Valor";
+            this.lblValor.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // ReturnScreen
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(484, 312);
-            this.Controls.Add(this.label2);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.lblValor);
+            this.Controls.Add(this.lblCampo);
             this.Controls.Add(this.tablePanel);
             this.Controls.Add(this.btSave);
             this.Controls.Add(this.btOk);
