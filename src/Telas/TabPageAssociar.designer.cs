@@ -127,17 +127,17 @@ namespace ActivationSoftware.Telas
             ofdAssinatura.ShowDialog();
         }
 
-        private void txAssinatuxaChanged( object sender, EventArgs e )
+        private void txAssinaturaChanged( object sender, EventArgs e )
         {
             verifyBtAssociationEnabled();
         }
 
-        private void ofdCrt_FileOk( object sender, System.ComponentModel.CancelEventArgs e )
+        private void ofdAssinatura_FileOk( object sender, System.ComponentModel.CancelEventArgs e )
         {
-            OpenFileDialog path = ( OpenFileDialog )sender;
+            OpenFileDialog ofd = ( OpenFileDialog )sender;
             try
             {
-                txAssinatura.Text = System.IO.File.ReadAllText( path.FileName );
+                txAssinatura.Text = System.IO.File.ReadAllText( ofd.FileName );
             }
             catch ( Exception ex )
             {
@@ -262,7 +262,7 @@ namespace ActivationSoftware.Telas
             this.txAssinatura.Location = new System.Drawing.Point(21, 135);
             this.txAssinatura.Multiline = true;
             this.txAssinatura.Name = "txAssinatura";
-            this.txAssinatura.TextChanged += new System.EventHandler(this.txAssinatuxaChanged);
+            this.txAssinatura.TextChanged += new System.EventHandler(this.txAssinaturaChanged);
             this.txAssinatura.ScrollBars = ScrollBars.Both;
             this.txAssinatura.Size = new System.Drawing.Size(220, 70);
             this.Controls.Add(this.txAssinatura);
@@ -276,7 +276,7 @@ namespace ActivationSoftware.Telas
 
             // ofdAssinatura
             this.ofdAssinatura.FileName = "Assinatura Digital";
-            this.ofdAssinatura.FileOk += new CancelEventHandler(this.ofdCrt_FileOk);
+            this.ofdAssinatura.FileOk += new CancelEventHandler(this.ofdAssinatura_FileOk);
             
             this.Size = new System.Drawing.Size(677, 251);
             this.ResumeLayout(false);
