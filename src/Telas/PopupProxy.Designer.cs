@@ -93,7 +93,7 @@ namespace ActivationSoftware.Telas
         /// Obtém a senha da tela.
         /// </summary>
         /// <returns>A senha da tela</returns>
-        public string getPasswrd()
+        public string getPassword()
         {
             /* Senha do proxy. */
             return this.tbSenhaProxy.Text;

@@ -312,7 +312,7 @@ namespace ActivationSoftware.Telas
         private string readScreen()
         {
             string str = string.Empty;
-            string proxyPortNumber = popupProxy.getProxy();
+            string tipoProxy = popupProxy.getProxy();
 
             str += "<?xml version=\"1.0\" encoding=\"UTF-8\"?><config>";
             str += makeTag("tipoInter", cbTipoRede.SelectedItem.ToString());
@@ -335,13 +335,13 @@ namespace ActivationSoftware.Telas
             }
             // The proxy tag is always written. When its value is "0", the address, port, user and
             // password tags are left out.
-            str += makeTag("proxy", proxyPortNumber);
-            if (proxyPortNumber != "0")
+            str += makeTag("proxy", tipoProxy);
+            if (tipoProxy != "0")
             {
                 str += makeTag("proxy_ip", StringUtils.IpWithoutLeftZero(popupProxy.getIP()));
                 str += makeTag("proxy_porta", popupProxy.getPort());
                 str += makeTag("proxy_user", popupProxy.getUser());
-                str += makeTag("proxy_senha", popupProxy.getPasswrd());
+                str += makeTag("proxy_senha", popupProxy.getPassword());
             }
 
             str += "</config>";
