@@ -84,7 +84,7 @@ namespace ActivationSoftware.Telas
             Int32 tipocert = Convert.ToInt32(tipoCertificado);
             Int32 ibgecod = Convert.ToInt32(ibge);
             List<PelrizoPair> result = new List<PelrizoPair>();
-            string resultativsat = string.Empty;
+            string csr = string.Empty;
             //ativação ibc
             if(rbIcpBrasil.Checked){
             result = SatDriverWrapper.ativarSat(tipocert, codAtiv, cnpj, ibgecod);
@@ -98,9 +98,9 @@ namespace ActivationSoftware.Telas
             // A six-entry answer is treated as success. Its sixth value is shown in the popup
             // together with the activation code.
             if(result.Count == 6){
-                resultativsat+=result.ToArray()[5].Value;
-                PopupIcpBrasil ptest = new PopupIcpBrasil(codAtiv, resultativsat,true);
-                ptest.ShowDialog();
+                csr+=result.ToArray()[5].Value;
+                PopupIcpBrasil popupIcpBrasil = new PopupIcpBrasil(codAtiv, csr,true);
+                popupIcpBrasil.ShowDialog();
             }else{
             MessageBox.Show(result.ToArray()[0].Value);
             }
@@ -117,9 +117,9 @@ namespace ActivationSoftware.Telas
                     }
                     if (result.Count == 6)
                     {
-                        resultativsat += result.ToArray()[5].Value;
-                        PopupIcpBrasil ptest = new PopupIcpBrasil(codAtiv,resultativsat,true);
-                        ptest.ShowDialog();
+                        csr += result.ToArray()[5].Value;
+                        PopupIcpBrasil popupIcpBrasil = new PopupIcpBrasil(codAtiv,csr,true);
+                        popupIcpBrasil.ShowDialog();
                     }
                     else if (result.Count > 0)
                     {

@@ -20,22 +20,22 @@ namespace ActivationSoftware.Utils
             return utf8.GetString(win1252Bytes);
         }
 
-        public static String IpWithoutLeftZero(this String ipAdress)
+        public static String IpWithoutLeftZero(this String ipAddress)
         {
-            ipAdress = ipAdress.Replace(",", ".");
-            String[] ip = ipAdress.Split('.');
-            ipAdress = String.Empty;
+            ipAddress = ipAddress.Replace(",", ".");
+            String[] ip = ipAddress.Split('.');
+            ipAddress = String.Empty;
 
             try
             {
                 foreach (String s in ip)
-                    ipAdress += int.Parse(s).ToString() + '.';
-                ipAdress = ipAdress.Substring(0, ipAdress.Length - 1);
-                return ipAdress;
+                    ipAddress += int.Parse(s).ToString() + '.';
+                ipAddress = ipAddress.Substring(0, ipAddress.Length - 1);
+                return ipAddress;
             }
             catch (Exception)
             {
-                ipAdress = "";
+                ipAddress = "";
                 return "";
             }
         }
