@@ -44,8 +44,7 @@ namespace ActivationSoftware.Utils
         /// </summary>
         private static List<PelrizoPair> montarRetornoAtivar(String[] vector)
         {
-            List<PelrizoPair> result = new List<PelrizoPair>();
-            result = basicReturn(vector);
+            List<PelrizoPair> result = basicReturn(vector);
             if (vector.Count() == 6)
             {
                 result.Add(new PelrizoPair("CSR: ", vector[5]));
@@ -56,9 +55,7 @@ namespace ActivationSoftware.Utils
 
         private static List<PelrizoPair> montarRetornoICPBrasil(String[] vector)
         {
-            List<PelrizoPair> result = basicReturn(vector);
-
-            return result;
+            return basicReturn(vector);
         }
 
         /// <summary>
@@ -99,8 +96,7 @@ namespace ActivationSoftware.Utils
 
         private static List<PelrizoPair> montarRetornoCancelar(String[] vector)
         {
-            List<PelrizoPair> result = new List<PelrizoPair>();
-            result = basicReturn(vector);
+            List<PelrizoPair> result = basicReturn(vector);
 
             if (vector.Count() == 6)
             {
@@ -134,9 +130,7 @@ namespace ActivationSoftware.Utils
 
         private static List<PelrizoPair> montarRetornoConsultarSAT(String[] vector)
         {
-            List<PelrizoPair> result = basicReturn(vector);
-
-            return result;
+            return basicReturn(vector);
         }
 
         /// <summary>
@@ -145,8 +139,7 @@ namespace ActivationSoftware.Utils
         /// </summary>
         private static List<PelrizoPair> montarRetornoTesteFimAFim(String[] vector)
         {
-            List<PelrizoPair> result = new List<PelrizoPair>();
-            result = basicReturn(vector);
+            List<PelrizoPair> result = basicReturn(vector);
 
             if (vector.Count() == 9)
             {
@@ -165,8 +158,7 @@ namespace ActivationSoftware.Utils
         /// </summary>
         private static List<PelrizoPair> montarRetornoConsultarStatusOperacional(String[] vector)
         {
-            List<PelrizoPair> result = new List<PelrizoPair>();
-            result = basicReturn(vector);
+            List<PelrizoPair> result = basicReturn(vector);
             String operationalState;
 
             if (vector.Count() == 28)
@@ -195,7 +187,6 @@ namespace ActivationSoftware.Utils
                 result.Add(new PelrizoPair("Emissão do Certificado", vector[25]));
                 result.Add(new PelrizoPair("Vencimento do Certificado", vector[26]));
 
-                operationalState = String.Empty;
                 operationalState = vector[27];
 
                 // State codes "0" to "3" map to named states. Any other value, including an empty
@@ -233,8 +224,7 @@ namespace ActivationSoftware.Utils
         /// </summary>
         private static List<PelrizoPair> montarRetornoConsultarNumeroSessao(String[] vector)
         {
-            List<PelrizoPair> result = new List<PelrizoPair>();
-            result = basicReturn(vector);
+            List<PelrizoPair> result = basicReturn(vector);
 
             if (vector.Count() == 6)
             {
@@ -252,23 +242,17 @@ namespace ActivationSoftware.Utils
 
         private static List<PelrizoPair> montarRetornoConfigurarRede(String[] vector)
         {
-            List<PelrizoPair> result = basicReturn(vector);
-
-            return result;
+            return basicReturn(vector);
         }
 
         private static List<PelrizoPair> montarRetornoAssociarAssinatura(String[] vector)
         {
-            List<PelrizoPair> result = basicReturn(vector);
-
-            return result;
+            return basicReturn(vector);
         }
 
         private static List<PelrizoPair> montarRetornoAtualizarSAT(String[] vector)
         {
-            List<PelrizoPair> result = basicReturn(vector);
-
-            return result;
+            return basicReturn(vector);
         }
 
         /// <summary>
@@ -276,8 +260,7 @@ namespace ActivationSoftware.Utils
         /// </summary>
         private static List<PelrizoPair> montarRetornoExtrairLogs(String[] vector)
         {
-            List<PelrizoPair> result = new List<PelrizoPair>();
-            result = basicReturn(vector);
+            List<PelrizoPair> result = basicReturn(vector);
 
             if (vector.Count() == 6)
             {
@@ -289,23 +272,17 @@ namespace ActivationSoftware.Utils
 
         private static List<PelrizoPair> montarRetornoBloquearSAT(String[] vector)
         {
-            List<PelrizoPair> result = basicReturn(vector);
-
-            return result;
+            return basicReturn(vector);
         }
 
         private static List<PelrizoPair> montarRetornoDesbloquearSAT(String[] vector)
         {
-            List<PelrizoPair> result = basicReturn(vector);
-
-            return result;
+            return basicReturn(vector);
         }
 
         private static List<PelrizoPair> montarRetornoTrocarCodigo(String[] vector)
         {
-            List<PelrizoPair> result = basicReturn(vector);
-
-            return result;
+            return basicReturn(vector);
         }
 
         /// <summary>

@@ -52,11 +52,9 @@ namespace ActivationSoftware.Utils
 
         public static String getValue(String key)
         {
-            String ibge = "";
             // An unknown or lower-case key gives null from the Hashtable, and ToString then throws
             // NullReferenceException; before init the table itself is null.
-            ibge = hashTable[key].ToString();
-            return ibge;
+            return hashTable[key].ToString();
         }
     }
 }

@@ -89,8 +89,7 @@ namespace ActivationSoftware.Utils
         public static String ConsultarSAT(String numberSession)
         {
             IntPtr ptr = _ConsultarSAT(Convert.ToInt32(numberSession));
-            String system = CopiaStringUtf8(ptr);
-            return system;
+            return CopiaStringUtf8(ptr);
         }
         public static String AssociarAssinatura(String numeroSessao, String codigoAtivacao, String cnpjValue, String assinaturaCnpj)
         {
@@ -295,9 +294,7 @@ namespace ActivationSoftware.Utils
         {
             string numberSession = NumberSession.Instance().generateNumberSession("Consultar Status Operacional");
 
-            String returnValue = string.Empty;
-
-            returnValue = PelrizoSATFunctions.ConsultarStatusOperacional(numberSession, codAtivacao);
+            String returnValue = PelrizoSATFunctions.ConsultarStatusOperacional(numberSession, codAtivacao);
 
             return processReturn(returnValue, numberSession, 6);
         }
@@ -364,15 +361,10 @@ namespace ActivationSoftware.Utils
         /// </summary>
         public static List<PelrizoPair> processReturn(String returnMsg, String numberSession, int comando)
         {
-            string[] returnsValue = null;
-            List<PelrizoPair> returnList = null;
-
             // Throws NullReferenceException when returnMsg is null, which is what CopiaStringUtf8
             // returns for a null pointer.
-            returnsValue = returnMsg.Split('|');
-            returnList = CommandsUtils.montarRetorno(comando, returnsValue);
-
-            return returnList;
+            string[] returnsValue = returnMsg.Split('|');
+            return CommandsUtils.montarRetorno(comando, returnsValue);
         }
     }
 }
