@@ -155,7 +155,7 @@ namespace ActivationSoftware.Sessao
                 }
 
             }
-            catch(Exception e)
+            catch(Exception)
             { 
                 
             }
@@ -177,7 +177,7 @@ namespace ActivationSoftware.Sessao
             {
                 FileUtils.SaveFile(FILE_CONF, file);
             }
-            catch(Exception e)
+            catch(Exception)
             {
                 
             }

@@ -9,10 +9,10 @@ namespace ActivationSoftware.Utils
 
         public static string convertToUtf8(this string str)
         {
-            // Code pages 65001 and 1252 are UTF-8 and Windows-1252. The string is encoded as
-            // UTF-8, converted to 1252 bytes, then decoded as UTF-8 again, so any non-ASCII
-            // character does not come back as it went in.
-            var utf8 = Encoding.GetEncoding(65001);
+            // Code page 1252 is Windows-1252. The string is encoded as UTF-8, converted to 1252
+            // bytes, then decoded as UTF-8 again, so any non-ASCII character does not come back as
+            // it went in.
+            var utf8 = Encoding.UTF8;
             var win1252 = Encoding.GetEncoding(1252);
 
             var utf8Bytes = utf8.GetBytes(str);
@@ -35,7 +35,6 @@ namespace ActivationSoftware.Utils
             }
             catch (Exception)
             {
-                ipAddress = "";
                 return "";
             }
         }
