@@ -132,12 +132,9 @@ namespace  ActivationSoftware{
                     this.ActiveControl = tabControl;
                 tabControl.Controls.Clear();
 
-                TabPage tabPage;
-
                 foreach (TabPage page in contextos[selectedIndex])
                 {
-                    tabPage = page;
-                    tabControl.Controls.Add(tabPage);
+                    tabControl.Controls.Add(page);
                 }
             }
         }
@@ -187,7 +184,6 @@ namespace  ActivationSoftware{
                         if (item.Checked)
                         {
                             item.Checked = false;
-                            lastChecked = item;
                             return;//A tela continua a mesma na tela, por isso não há a necessidade de mostra-la novamente.
                         }
 
