@@ -73,7 +73,7 @@ namespace ActivationSoftware.Telas
             }
             else
             {
-                MessageBox.Show(lstRetorno.ToArray()[0].Value);
+                MessageBox.Show(lstRetorno[0].Value);
             }
             this.Close();
         }
@@ -101,7 +101,7 @@ namespace ActivationSoftware.Telas
 
                 File.WriteAllText(sfd.FileName, csr);
 
-                MessageBox.Show(csr.ToString());
+                MessageBox.Show(csr);
 
             }
             catch (Exception)

@@ -61,12 +61,8 @@ namespace ActivationSoftware.Telas
         /// <returns>O IP da tela</returns>
         public string getIP()
         {
-            string IPv4 = string.Empty;
-
             /* IP do proxy. */
-            IPv4 = this.validIP.MaskedTextBox.Text;
-
-            return IPv4;
+            return this.validIP.MaskedTextBox.Text;
         }
 
         /// <summary>

@@ -37,7 +37,7 @@ namespace ActivationSoftware.Telas
             {
                 for(int i = 0; i < pares.Count;i++)
                 {
-                    PelrizoPair par = pares.ToArray()[i];
+                    PelrizoPair par = pares[i];
                     if ((par.Value.CompareTo("") != 0) && (par.Value.CompareTo("000.000.000.000") != 0))
                     {
                         AddRow(par.Key, par.Value);
@@ -116,7 +116,7 @@ namespace ActivationSoftware.Telas
                 String resultado = "";
                 for(int i = 0; i < pares.Count;i++)
                 {
-                    PelrizoPair par = pares.ToArray()[i];
+                    PelrizoPair par = pares[i];
                     if ((par.Value.CompareTo("") != 0) && (par.Value.CompareTo("000.000.000.000") != 0))
                     {
                         resultado = resultado + par.Key + ": " + par.Value + Environment.NewLine;

@@ -82,9 +82,7 @@ namespace ActivationSoftware.Telas
 
             string assinatura = txAssinatura.Text;
 
-            List<PelrizoPair> returnSat = new List<PelrizoPair>();
-
-            returnSat = SatDriverWrapper.associarAssinatura( vldCodigoAtivacao.MaskedTextBox.Text, cnpjSoftHouse + cnpj, assinatura );
+            List<PelrizoPair> returnSat = SatDriverWrapper.associarAssinatura( vldCodigoAtivacao.MaskedTextBox.Text, cnpjSoftHouse + cnpj, assinatura );
             if ( returnSat == null )
             {
                 FormPrincipal.enableScreen( true );
@@ -99,7 +97,7 @@ namespace ActivationSoftware.Telas
             }
             else
             {
-                string erro = returnSat.ToArray()[0].Value;
+                string erro = returnSat[0].Value;
                 StringUtils.convertToUtf8( erro );
 
                 MessageBox.Show(erro);
@@ -173,8 +171,6 @@ namespace ActivationSoftware.Telas
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(TabPageAssociar));
-
             this.vldCnpj = new ActivationSoftware.Components.ValidatorComponent();
             this.vldCodigoAtivacao = new ActivationSoftware.Components.ValidatorComponent();
             this.vldCnpjSoftHouse = new ActivationSoftware.Components.ValidatorComponent();

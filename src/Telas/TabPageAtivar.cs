@@ -83,7 +83,7 @@ namespace ActivationSoftware.Telas
 
             Int32 tipocert = Convert.ToInt32(tipoCertificado);
             Int32 ibgecod = Convert.ToInt32(ibge);
-            List<PelrizoPair> result = new List<PelrizoPair>();
+            List<PelrizoPair> result;
             string csr = string.Empty;
             //ativação ibc
             if(rbIcpBrasil.Checked){
@@ -98,11 +98,11 @@ namespace ActivationSoftware.Telas
             // A six-entry answer is treated as success. Its sixth value is shown in the popup
             // together with the activation code.
             if(result.Count == 6){
-                csr+=result.ToArray()[5].Value;
+                csr=result[5].Value;
                 PopupIcpBrasil popupIcpBrasil = new PopupIcpBrasil(codAtiv, csr,true);
                 popupIcpBrasil.ShowDialog();
             }else{
-            MessageBox.Show(result.ToArray()[0].Value);
+            MessageBox.Show(result[0].Value);
             }
             }else{
             // ICP-BRASIL and renewal are disabled in the designer. AC-SAT is checked there and
@@ -117,13 +117,13 @@ namespace ActivationSoftware.Telas
                     }
                     if (result.Count == 6)
                     {
-                        csr += result.ToArray()[5].Value;
+                        csr = result[5].Value;
                         PopupIcpBrasil popupIcpBrasil = new PopupIcpBrasil(codAtiv,csr,true);
                         popupIcpBrasil.ShowDialog();
                     }
                     else if (result.Count > 0)
                     {
-                        MessageBox.Show(result.ToArray()[0].Value);
+                        MessageBox.Show(result[0].Value);
                     }
             }else{
                 if(rbAcSat.Checked){

@@ -281,7 +281,7 @@ namespace ActivationSoftware.Telas
             }
             else
             {
-                MessageBox.Show(list.ToArray()[0].Value);
+                MessageBox.Show(list[0].Value);
             }
 
 
@@ -438,8 +438,7 @@ namespace ActivationSoftware.Telas
 
         private string removeWhiteSpaces(string str)
         {
-            str = str.Replace(" ", "");
-            return str;
+            return str.Replace(" ", "");
         }
 
         protected override void Dispose(bool disposing)

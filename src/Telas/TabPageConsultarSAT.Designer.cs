@@ -81,7 +81,7 @@ namespace ActivationSoftware.Telas
             }
             else
             {
-                string result = lstRetorno.ToArray()[0].Value;
+                string result = lstRetorno[0].Value;
                 StringUtils.convertToUtf8(result);
                 MessageBox.Show(result);
             }

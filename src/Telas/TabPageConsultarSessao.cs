@@ -50,9 +50,9 @@ namespace ActivationSoftware.Telas
             object clicked = clbSessions.SelectedItem;
             for (int i = 0; i < registers.Count; i++)
             {
-                string numberSession = registers.ToArray()[i].NumberSession;
-                string commandName = registers.ToArray()[i].CommandName;
-                string date = registers.ToArray()[i].Date;
+                string numberSession = registers[i].NumberSession;
+                string commandName = registers[i].CommandName;
+                string date = registers[i].Date;
                 var contains = clbSessions.Items.Contains("Sessão: " + numberSession + " : " + commandName + " : " + date);
                 if (!contains)
                 {
@@ -87,7 +87,7 @@ namespace ActivationSoftware.Telas
             }
             else
             {
-                var register = registers.ToArray()[indexOfSession];
+                var register = registers[indexOfSession];
                 resultSat = SatDriverWrapper.consultarNumeroSessao(codAtivacao, register.NumberSession);
             }
 
@@ -104,7 +104,7 @@ namespace ActivationSoftware.Telas
             }
             else
             {
-                string errormsg = resultSat.ToArray()[0].Value;
+                string errormsg = resultSat[0].Value;
                 errormsg = StringUtils.convertToUtf8(errormsg);
                 MessageBox.Show(errormsg);
             }
@@ -116,8 +116,8 @@ namespace ActivationSoftware.Telas
             updateSessions();
             // All checks are cleared first, so at most the clicked line stays checked.
             cleanCheckedBox();
-            ((CheckedListBox)sender).CheckOnClick = true;
             var item = (CheckedListBox)sender;
+            item.CheckOnClick = true;
             indexOfSession = item.SelectedIndex;
         }
 

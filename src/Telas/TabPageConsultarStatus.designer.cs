@@ -49,18 +49,12 @@ namespace ActivationSoftware.Telas
 
             if ( returnSat.Count >= 5 )
             {
-                string msgRetorno = "";
-                foreach ( PelrizoPair pelrizo in returnSat )
-                {
-                    msgRetorno = msgRetorno + pelrizo.Key + ": " + pelrizo.Value + Environment.NewLine;
-                }
-
                 ReturnScreen retorno = new ReturnScreen( returnSat );
                 retorno.ShowDialog();
             }
             else
             {
-                string erro = returnSat.ToArray()[0].Value;
+                string erro = returnSat[0].Value;
                 StringUtils.convertToUtf8( erro );
 
                 MessageBox.Show(erro);

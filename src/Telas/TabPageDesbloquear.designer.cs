@@ -52,7 +52,7 @@ namespace ActivationSoftware.Telas
             }
             else
             {
-                string erro = returnSat.ToArray()[0].Value;
+                string erro = returnSat[0].Value;
                 StringUtils.convertToUtf8( erro );
 
                 MessageBox.Show(erro);

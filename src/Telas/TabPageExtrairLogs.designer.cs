@@ -48,10 +48,10 @@ namespace ActivationSoftware.Telas
 
             if ( returnSat.Count == 6 )
             {
-                string b64 = returnSat.ToArray()[5].Value.ToString();
+                string b64 = returnSat[5].Value;
                 byte[] data = Convert.FromBase64String( b64 );
                 string decodedString = System.Text.Encoding.UTF8.GetString( data );
-                returnSat.ToArray()[5].Value = decodedString;
+                returnSat[5].Value = decodedString;
 
                 ReturnScreen retorno = new ReturnScreen( returnSat );
                 retorno.ShowDialog();
@@ -63,7 +63,7 @@ namespace ActivationSoftware.Telas
             }
             else
             {
-                string erro = returnSat.ToArray()[0].Value;
+                string erro = returnSat[0].Value;
                 StringUtils.convertToUtf8( erro );
 
                 MessageBox.Show(erro);

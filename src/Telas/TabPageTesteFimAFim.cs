@@ -99,11 +99,6 @@ namespace ActivationSoftware.Telas
             List<PelrizoPair> resultTest = SatDriverWrapper.testeFimAFim(codAtivacao, dadosVenda);
             if (resultTest.Count > 0)
             {
-                string result = "";
-                foreach (PelrizoPair r in resultTest)
-                {
-                    result += r.Key + ": " + r.Value + Environment.NewLine;
-                }
                 ReturnScreen retorno = new ReturnScreen(resultTest);
                 retorno.ShowDialog();
 
@@ -111,7 +106,7 @@ namespace ActivationSoftware.Telas
             else
             {
 
-                string resultadoComando = resultTest.ToArray()[0].Value;
+                string resultadoComando = resultTest[0].Value;
                 StringUtils.convertToUtf8(resultadoComando);
                 MessageBox.Show(resultadoComando);
 

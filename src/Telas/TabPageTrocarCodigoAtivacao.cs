@@ -107,8 +107,8 @@ namespace ActivationSoftware.Telas
             }
             else
             {
-                String message = result.ToArray()[0].Value;
-                String messageUTF8 = StringUtils.convertToUtf8(message);
+                String message = result[0].Value;
+                StringUtils.convertToUtf8(message);
 
                 MessageBox.Show(message);
             }
