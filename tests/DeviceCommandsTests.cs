@@ -13,9 +13,9 @@ using Xunit;
 namespace ActivationSoftware.Tests
 {
     /// <summary>
-    /// Each device job through SatDriverWrapper, on the device stand-in built beside the tests.
+    /// Each device command through SatDriverWrapper, on the device stand-in built beside the tests.
     /// </summary>
-    public class DeviceJobsTests
+    public class DeviceCommandsTests
     {
         const string Code = "12345678";
 
