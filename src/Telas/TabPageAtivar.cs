@@ -84,7 +84,7 @@ namespace ActivationSoftware.Telas
             Int32 tipocert = Convert.ToInt32(tipoCertificado);
             Int32 ibgecod = Convert.ToInt32(ibge);
             List<PelrizoPair> result;
-            string csr = string.Empty;
+            string csr;
             //ativação ibc
             if(rbIcpBrasil.Checked){
             result = SatDriverWrapper.ativarSat(tipocert, codAtiv, cnpj, ibgecod);
